@@ -108,7 +108,6 @@ public class GameTests
         Func<float> z = () => host.traffic.transform.position.z;
         host.Run("50");
         Assert.Equal(35, z(), 0.001);
-        host.Run("hit house 1");
         host.traffic.SendMessage("OnCollisionEnter", new Collision { gameObject = host.others["house"] });
         host.Run("50");
         Assert.Equal(40, z(), 0.001);
