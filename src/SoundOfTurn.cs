@@ -12,7 +12,7 @@ public class SoundOfTurn : MonoBehaviour
 
     void Update()
     { 
-        // Turn sound reacts only while W or S is held, matching when PlayerMovement steers.
+        // Turn sound starts only while W or S is held, matching when PlayerMovement steers; releasing A or D always stops it.
         if (Input.GetKey(KeyCode.W)||Input.GetKey(KeyCode.S))
         { 
             if (Input.GetKeyDown(KeyCode.A))
@@ -30,6 +30,10 @@ public class SoundOfTurn : MonoBehaviour
                 audioSource.Stop();
             }
             
+        }
+        else if (Input.GetKeyUp(KeyCode.A) ||Input.GetKeyUp(KeyCode.D))
+        {
+            audioSource.Stop();
         }
         
     }
