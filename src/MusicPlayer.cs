@@ -72,7 +72,7 @@ public class MusicPlayer : MonoBehaviour
 
     void TogglePauseResume()
     {
-        // After StopSong, isPlaying is false, so this branch calls UnPause.
+        // After StopSong, isPlaying is false, so this branch calls UnPause, then Play as a stopped source stays silent.
         if (audioSource.isPlaying)
         {
             audioSource.Pause();
@@ -80,6 +80,7 @@ public class MusicPlayer : MonoBehaviour
         else
         {
             audioSource.UnPause();
+            if (!audioSource.isPlaying) audioSource.Play();
         }
     }
 }

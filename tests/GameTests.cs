@@ -166,7 +166,7 @@ public class GameTests
         var music = host.music.GetComponent<AudioSource>();
         Steps(host, () => music.clip.name + (music.isPlaying ? " on" : " off"), ("", "song1 on"),
             ("T", "song2 on"), ("", "song2 on"), ("R", "song1 on"), ("", "song1 on"), ("R", "song3 on"), ("", "song3 on"), ("T", "song1 on"),
-            ("U", "song1 off"), ("", "song1 off"), ("U", "song1 on"), ("Y", "song1 off"), ("", "song1 off"), ("U", "song1 off"));
+            ("U", "song1 off"), ("", "song1 off"), ("U", "song1 on"), ("Y", "song1 off"), ("", "song1 off"), ("U", "song1 on"));
     }
 
     [Fact]
