@@ -72,7 +72,7 @@ public class MusicPlayer : MonoBehaviour
 
     void TogglePauseResume()
     {
-        // After StopSong, isPlaying is false, so this branch calls UnPause, then Play as a stopped source stays silent.
+        // After StopSong, isPlaying is false; UnPause resumes only a paused source, so a stopped one is played again.
         if (audioSource.isPlaying)
         {
             audioSource.Pause();
@@ -80,7 +80,10 @@ public class MusicPlayer : MonoBehaviour
         else
         {
             audioSource.UnPause();
-            if (!audioSource.isPlaying) audioSource.Play();
+            if (!audioSource.isPlaying)
+            {
+                audioSource.Play();
+            }
         }
     }
 }
