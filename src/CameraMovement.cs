@@ -11,11 +11,11 @@ public class CameraMovement : MonoBehaviour
     
     private void FixedUpdate()
     {
-        Vector3 newPos = (Player.TransformPoint(_offset));
+        Vector3 newPos = Player.TransformPoint(_offset);
         // With speed 10 at a fixed step of 0.02 s, the camera closes 20% of the gap each step.
         transform.position = Vector3.Lerp(transform.position,newPos,speed*Time.deltaTime);
         // Aims at the player's pivot from the camera's current, still lagging position.
-        Quaternion targetRot = Quaternion.LookRotation((Player.position - transform.position),Vector3.up);
+        Quaternion targetRot = Quaternion.LookRotation(Player.position - transform.position,Vector3.up);
         transform.rotation = Quaternion.Lerp(transform.rotation,targetRot,speed*Time.deltaTime);
     }
 }
