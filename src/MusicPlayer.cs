@@ -72,7 +72,8 @@ public class MusicPlayer : MonoBehaviour
 
     void TogglePauseResume()
     {
-        // After StopSong, isPlaying is false; UnPause resumes only a paused source, so a stopped one is played again.
+        // After StopSong, isPlaying is false; UnPause resumes only a paused source, so a stopped one
+        // is played again.
         if (audioSource.isPlaying)
         {
             audioSource.Pause();

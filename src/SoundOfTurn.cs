@@ -12,7 +12,8 @@ public class SoundOfTurn : MonoBehaviour
 
     void Update()
     { 
-        // Turn sound starts only while W or S is held, matching when PlayerMovement steers; releasing A or D always stops it.
+        // Turn sound starts only while W or S is held, matching when PlayerMovement steers; releasing
+        // A or D always stops it.
         if (Input.GetKey(KeyCode.W)||Input.GetKey(KeyCode.S))
         { 
             if (Input.GetKeyDown(KeyCode.A))
